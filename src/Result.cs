@@ -25,6 +25,7 @@ public class Result : MonoBehaviour {
         TXT_REPEAT.fontSize = Screen.height / 10;
         TXT_NEXT.fontSize = Screen.height / 10;
         TXT_MENU.fontSize = Screen.height / 10;
+        TRANSLATE();
 
         REPEAT = new Button(BTN_REPEAT.gameObject, BTN_REPEAT_PRESSED.gameObject, new Vector2(0.4f, 0.25f), new Vector2(0.2f * Screen.height / Screen.width, 0.2f));
         NEXT = new Button(BTN_NEXT.gameObject, BTN_NEXT_PRESSED.gameObject,new Vector2(0.4f,0.45f), new Vector2(0.2f*Screen.height / Screen.width, 0.2f));
