@@ -11,8 +11,8 @@ public class CheckBox
     private Texture Temp;
 
     /// <summary>
-    /// Set only by a touch, so the release check below also works for touch input, where
-    /// GetMouseButtonUp may not fire.
+    /// Set only by a touch, so the release check below waits for the touches to end, not for the
+    /// mouse button, after touch input.
     /// </summary>
     private bool isTouching = false;
     /// <summary>
@@ -79,8 +79,9 @@ public class CheckBox
             }
 
         }
-        // && binds tighter than ||: a mouse release, or no touches after a touch, re-arms the box.
-        if (Input.GetMouseButtonUp(0) || Input.touches.Length < 1 && isTouching)
+        // && binds tighter than ||: the mouse up, or no touches after a touch, re-arms the box. The
+        // button's state is read, not its release, since a release can fall between fixed steps.
+        if (!Input.GetMouseButton(0) && !isTouching || Input.touches.Length < 1 && isTouching)
         {
             isReadyForNext = true;
         }

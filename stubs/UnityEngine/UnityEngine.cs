@@ -186,7 +186,6 @@ namespace UnityEngine
     {
         private static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
         private static bool mouse;
-        private static bool mouseBefore;
 
         public static Vector3 mousePosition { get; set; }
         public static Touch[] touches { get; set; } = new Touch[0];
@@ -201,17 +200,11 @@ namespace UnityEngine
             return button == 0 && mouse;
         }
 
-        public static bool GetMouseButtonUp(int button)
-        {
-            return button == 0 && mouseBefore && !mouse;
-        }
-
         /// <summary>
         /// The host's call before each frame: whether the mouse button and which keys are held.
         /// </summary>
         public static void Hold(bool mouseHeld, params KeyCode[] keysHeld)
         {
-            mouseBefore = mouse;
             mouse = mouseHeld;
             keys.Clear();
             keys.UnionWith(keysHeld);
