@@ -17,7 +17,7 @@ public class Control : MonoBehaviour
 
 	public GUIText INFO;
 
-    private float endTImer = 0;
+    private float endTimer = 0;
     private bool isStarted = false;
 
 	void Start () 
@@ -50,17 +50,17 @@ public class Control : MonoBehaviour
             if (Input.GetKey(KeyCode.Escape))
                 Application.LoadLevel("stage1");
 
-            // endTImer is zero until the finish is passed, so the timer starts only once.
-            if (transform.position.x > FINISH.position.x && endTImer == 0)
+            // endTimer is zero until the finish is passed, so the timer starts only once.
+            if (transform.position.x > FINISH.position.x && endTimer == 0)
             {
-                endTImer = 0.02f;
+                endTimer = 0.02f;
             }
-            if (endTImer != 0)
+            if (endTimer != 0)
             {
                 // FixedUpdate adds 0.02 per step, so the result screen loads after about 50 steps,
                 // near one second at the default fixed step.
-                endTImer += 0.02f;
-                if (endTImer > 1)
+                endTimer += 0.02f;
+                if (endTimer > 1)
                     Application.LoadLevel("result");
             }
         }
