@@ -9,7 +9,7 @@ public class Button
 
     private GameObject SimpleButton;
     private GameObject ClickedButton;
-    private Texture Temp;
+    private Texture IdleTexture;
     private bool isPressed = false;
     public bool isNotLocked = true;
 
@@ -22,7 +22,7 @@ public class Button
         ClickedButton = ButtonPressed;
         // The idle texture is kept so the button can go back to it after the pressed texture is
         // shown.
-        Temp = Button.guiTexture.texture;
+        IdleTexture = Button.guiTexture.texture;
 
         // Position is in viewport units measured from the top, so y is flipped; z 99 puts it in
         // front of lower GUI layers.
@@ -63,13 +63,13 @@ public class Button
             }
             else
             {
-                SimpleButton.guiTexture.texture = Temp;
+                SimpleButton.guiTexture.texture = IdleTexture;
                 isPressed = false;
             }
         }
         else
         {
-            SimpleButton.guiTexture.texture = Temp;
+            SimpleButton.guiTexture.texture = IdleTexture;
             // A click is reported only on the first frame with no input after a press inside, so
             // it fires on release and only once.
             if (isPressed && isNotLocked)

@@ -8,7 +8,7 @@ public class CheckBox
     private GameObject SimpleButton;
     private GameObject ClickedButton;
     public bool isPressed;
-    private Texture Temp;
+    private Texture IdleTexture;
 
     /// <summary>
     /// Set only by a touch, so the release check below waits for the touches to end, not for the
@@ -25,7 +25,7 @@ public class CheckBox
     {
         SimpleButton = Button;
         ClickedButton = ButtonPressed;
-        Temp = Button.guiTexture.texture;
+        IdleTexture = Button.guiTexture.texture;
 
 
         SimpleButton.transform.position = new Vector3(Position.x, 1f - Position.y, 99f);
@@ -72,7 +72,7 @@ public class CheckBox
                     }
                     else
                     {
-                        SimpleButton.guiTexture.texture = Temp;
+                        SimpleButton.guiTexture.texture = IdleTexture;
                         isPressed = false;
                     }
                 }
