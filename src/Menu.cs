@@ -322,12 +322,12 @@ public class Menu : MonoBehaviour {
          int j = 1;
          for (int i = level; i < level + 10; i++)
          {
-             GameObject _SCENE = GameObject.Find("Level" + j + "Lock");
+             GameObject _LOCK = GameObject.Find("Level" + j + "Lock");
 
              if (i <= Global.LAST_LEVEL_OPENED + 1)
-                 _SCENE.guiTexture.enabled = false;
+                 _LOCK.guiTexture.enabled = false;
              else
-                 _SCENE.guiTexture.enabled = true;
+                 _LOCK.guiTexture.enabled = true;
 
              j++;
          }
