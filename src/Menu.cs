@@ -132,10 +132,10 @@ public class Menu : MonoBehaviour {
 
                 // Keeps the saved setting in step with the checkbox, which can change without
                 // isClicked returning true.
-                if ((Global.SFX && !BTN_SOUND.isPressed))
+                if (Global.SFX && !BTN_SOUND.isPressed)
                     Global.SFX = false;
 
-                if ((!Global.SFX && BTN_SOUND.isPressed))
+                if (!Global.SFX && BTN_SOUND.isPressed)
                     Global.SFX = true;
 
 
